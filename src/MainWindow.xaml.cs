@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
@@ -6,6 +7,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Reflection;
+using System.Security.Principal;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
@@ -39,6 +41,15 @@ namespace UAutoTranslate
         BrushConverter bc = new BrushConverter();
         public MainWindow()
         {
+            if (WorkWithRegedit.GetIsAutoAdminValue() && !new WindowsPrincipal(WindowsIdentity.GetCurrent()).IsInRole(WindowsBuiltInRole.Administrator))
+            {
+                try
+                {
+                    Process.Start(new ProcessStartInfo(PATH) { Verb = "runas" });
+                    Environment.Exit(0);
+                }
+                catch (Win32Exception) { }
+            }
             InitializeComponent();
 
             Directory.SetCurrentDirectory(AppContext.BaseDirectory);
@@ -48,6 +59,9 @@ namespace UAutoTranslate
             DataContext = new CustomComboBox();
 
             ThemeChange(WorkWithRegedit.GetThemeValue());
+
+            if (WorkWithRegedit.GetIsAutoUpdateValue())
+                ContentRendered += (s, e) => UpdateAnim(null, null);
         }
         private void Settinges_MouseDown(object sender, MouseButtonEventArgs e)
         {
@@ -363,7 +377,7 @@ namespace UAutoTranslate
                     string StrNver = httpClient.GetStringAsync(DataBank.VersioneDataLink).Result;
                     double dnver = Convert.ToDouble(StrNver.Remove(4), CultureInfo.InvariantCulture);
                     string msgDialog = $"Поточна версія:  {DataBank.version}\nАктуальна версія:   {dnver}";
-                    ms = new UpdateMessageWindow(msgDialog, (dnver >= DataBank.version) ? true : false);
+                    ms = new UpdateMessageWindow(msgDialog, (dnver > DataBank.version) ? true : false);
                 }
                 ms.ShowDialog();
             }
@@ -418,11 +432,12 @@ namespace UAutoTranslate
             DataBank.Paths = DataBank.All_Txt_Res[2].Split(',');
             DataBank.FileSaveNames = DataBank.All_Txt_Res[3].Split(',');
             DataBank.IsUnzips = Array.ConvertAll(DataBank.All_Txt_Res[4].Split(','), bool.Parse);
-            bool[] OBJECTNAMEFORTRANSLATE = Array.ConvertAll(WorkWithRegedit.GetTranslatedValue().Replace(";", "").Split(','), bool.Parse);
+            string translated = WorkWithRegedit.GetTranslatedValue();
+            bool[] OBJECTNAMEFORTRANSLATE = translated == null ? new bool[0] : Array.ConvertAll(translated.Replace(";", "").Split(','), bool.Parse);
             if (OBJECTNAMEFORTRANSLATE.Length != DataBank.Programs.Length)
             {
                 DataBank.IsTranslatedValue = new bool[DataBank.Programs.Length];
-                for (int i = 0; i < OBJECTNAMEFORTRANSLATE.Length - 1; i++)
+                for (int i = 0; i < Math.Min(OBJECTNAMEFORTRANSLATE.Length, DataBank.Programs.Length); i++)
                 {
                     DataBank.IsTranslatedValue[i] = OBJECTNAMEFORTRANSLATE[i];
                 }
@@ -463,10 +478,12 @@ namespace UAutoTranslate
             if (PathToAnalize == "  Помилка..." && !DataBank.StaticPATH.Contains(DataBank.ProgOrGameNameForLoc))
             {
                 PathErorGridOpen(1);
+                StartLocalizationBtn.IsEnabled = StartBackLocalizationBtn.IsEnabled = false;
             }
             else
             {
                 PathErorGridOpen(449);
+                StartLocalizationBtn.IsEnabled = StartBackLocalizationBtn.IsEnabled = true;
             }
         }
         public void UpdateInformationAboutProg()

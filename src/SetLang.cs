@@ -67,11 +67,11 @@ namespace UAutoTranslate {
 				client.DownloadProgressChanged += (s, e) => { //Progress Bar
 					var w = (MainWindow) Application.Current.MainWindow;
 					w.ProgrBarForDownload1.Value = e.ProgressPercentage;
-					if (unZip && e.ProgressPercentage == 100) 
-						UnZip(Save_path, File_save_name);
 				};
 
 				await client.DownloadFileTaskAsync(uri, Save_path + File_save_name);
+				if(unZip)
+					UnZip(Save_path, File_save_name);
 			}
 		}
 		#endregion Download
