@@ -442,7 +442,7 @@ namespace UAutoTranslate
                     DataBank.IsTranslatedValue[i] = OBJECTNAMEFORTRANSLATE[i];
                 }
             }
-            else DataBank.IsTranslatedValue = Array.ConvertAll(WorkWithRegedit.GetTranslatedValue().Replace(";", "").Split(','), bool.Parse);
+            else DataBank.IsTranslatedValue = OBJECTNAMEFORTRANSLATE;
             DataBank.LastTimeUpdated = DataBank.All_Txt_Res[6].Split(',');
         }
         private void ProcessingSettingsData()
