@@ -361,12 +361,12 @@ namespace UAutoTranslate
             });
         }
         public void GetUpdate() => MainUpdateBody();
-        private void MainUpdateBody()
+        private async void MainUpdateBody()
         {
-            UpdateWebClient.DownloadFile(new Uri(DataBank.UpdateLink), "new.exe");
+            await UpdateWebClient.DownloadFileTaskAsync(new Uri(DataBank.UpdateLink), "new.exe");
             Cmd("taskkill /f /im \"" + NAME + "\" && timeout /t 1 && del \"" + PATH + "\" && ren new.exe \"" + NAME + "\" && \"" + PATH + "\"");
         }
-        private void UpdateAnim(object sender, RoutedEventArgs e)
+        private async void UpdateAnim(object sender, RoutedEventArgs e)
         {
             UpdateAnim();
             try
@@ -374,7 +374,7 @@ namespace UAutoTranslate
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                 using (HttpClient httpClient = new HttpClient())
                 {
-                    string StrNver = httpClient.GetStringAsync(DataBank.VersioneDataLink).Result;
+                    string StrNver = await Task.Run(() => httpClient.GetStringAsync(DataBank.VersioneDataLink).Result);
                     double dnver = Convert.ToDouble(StrNver.Remove(4), CultureInfo.InvariantCulture);
                     string msgDialog = $"Поточна версія:  {DataBank.version}\nАктуальна версія:   {dnver}";
                     ms = new UpdateMessageWindow(msgDialog, (dnver > DataBank.version) ? true : false);

@@ -108,6 +108,10 @@ namespace UAutoTranslate {
 					: new ExeptionMessageWindows("Схоже виникла помилка під час завантаження. Немає дозволу на редагування. Спробуйте запустити UAutoTranslate від імені адміністратора.\n");
 				msg.ShowDialog();
 				ShowTranslateResut(false);
+			} catch(Exception ex) {
+				msg = new ExeptionMessageWindows($"Схоже виникла помилка під час завантаження або розпакування.\n{ex.Message}");
+				msg.ShowDialog();
+				ShowTranslateResut(false);
 			}
 		}
 

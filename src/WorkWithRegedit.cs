@@ -23,7 +23,9 @@ namespace UAutoTranslate {
 		/// <param name="keyname">Повне ім'я ключа</param>
 		/// <param name="keyvalue">Значення</param>
 		private static void SetRegValue(string keyname, string keyvalue) {
-			Registry.CurrentUser.CreateSubKey("Software\\UAutoTranslate").SetValue(keyname, keyvalue);
+			using(RegistryKey myKey = Registry.CurrentUser.CreateSubKey("Software\\UAutoTranslate")) {
+				myKey.SetValue(keyname, keyvalue);
+			}
 		}
 
 		/// <summary>
