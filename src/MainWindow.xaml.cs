@@ -300,7 +300,7 @@ namespace UAutoTranslate
             Disable_Enable_AllButtons();
             EllipseEndProgBar.Fill = (Brush)FindResource("ProgressBarColor");
             OurComboBoxProgram.UpdateList();
-            СancelTranslate_Click(null, null);
+            CancelTranslate_Click(null, null);
         }
         public void ErrorEndTranslate()
         {
@@ -308,7 +308,7 @@ namespace UAutoTranslate
             BrPath.Text = "";
             Disable_Enable_AllButtons();
             EllipseEndProgBar.Fill = (Brush)FindResource("ProgressBarColor");
-            СancelTranslate_Click(null, null);
+            CancelTranslate_Click(null, null);
         }
 
         private void AcceptStartTranslate_Click(object sender, RoutedEventArgs e)
@@ -322,7 +322,7 @@ namespace UAutoTranslate
             else StartTranslate(true, false);
         }
 
-        private async void СancelTranslate_Click(object sender, RoutedEventArgs e)
+        private async void CancelTranslate_Click(object sender, RoutedEventArgs e)
         {
             DataBank.SetName(DataBank.ProgOrGameNameForLoc);
             await Task.Delay(3000);
