@@ -163,9 +163,9 @@ namespace UAutoTranslate
             Color startColor = ((SolidColorBrush)Spliter_show.Fill).Color;
             Color endColor = (Color)FindResource(endColorStr);
             var colorChangeAnimation = new ColorAnimation(startColor, endColor, new Duration(TimeSpan.FromSeconds(duration)));
-            SolidColorBrush MainColorss = new SolidColorBrush();
-            Spliter_show.Fill = MainColorss;
-            MainColorss.BeginAnimation(SolidColorBrush.ColorProperty, colorChangeAnimation);
+            SolidColorBrush SplitterBrush = new SolidColorBrush();
+            Spliter_show.Fill = SplitterBrush;
+            SplitterBrush.BeginAnimation(SolidColorBrush.ColorProperty, colorChangeAnimation);
             SpliterShowDropShadow.Color = endColor;
             var SizeChangeAnimation = new DoubleAnimation()
             {
@@ -179,49 +179,49 @@ namespace UAutoTranslate
         public void Settings_Show_Movement(double duration, double destination, double destinationend, int toopacity)
         {
             Thickness start = MainLocGrid.Margin;
-            var OpacitychangerAnimation = new ThicknessAnimation()
+            var MainLocGridMarginAnimation = new ThicknessAnimation()
             {
                 From = start,
                 To = new Thickness(start.Left, destination, start.Right, start.Bottom),
                 Duration = TimeSpan.FromSeconds(duration)
             };
-            MainLocGrid.BeginAnimation(MarginProperty, OpacitychangerAnimation);
+            MainLocGrid.BeginAnimation(MarginProperty, MainLocGridMarginAnimation);
             Thickness start2 = SettingsGrid.Margin;
-            var OpacitychangerAnimation2 = new ThicknessAnimation()
+            var SettingsGridMarginAnimation = new ThicknessAnimation()
             {
                 From = start2,
                 To = new Thickness(start2.Left, destinationend, start2.Right, start2.Bottom),
                 Duration = TimeSpan.FromSeconds(duration)
             };
-            SettingsGrid.BeginAnimation(MarginProperty, OpacitychangerAnimation2);
-            var Opacitychanger2Animation = new DoubleAnimation()
+            SettingsGrid.BeginAnimation(MarginProperty, SettingsGridMarginAnimation);
+            var OpacityAnimation = new DoubleAnimation()
             {
                 To = toopacity,
                 Duration = TimeSpan.FromSeconds(0.2),
                 FillBehavior = FillBehavior.Stop,
             };
-            Opacitychanger2Animation.Completed += (s, a) => SettingsGrid.Opacity = toopacity;
-            SettingsGrid.BeginAnimation(OpacityProperty, Opacitychanger2Animation);
+            OpacityAnimation.Completed += (s, a) => SettingsGrid.Opacity = toopacity;
+            SettingsGrid.BeginAnimation(OpacityProperty, OpacityAnimation);
         }
 
         public void SettingsOpacityAnim(int toopacity)
         {
-            var Opacitychanger2Animation = new DoubleAnimation()
+            var OpacityAnimation = new DoubleAnimation()
             {
                 To = toopacity,
                 Duration = TimeSpan.FromSeconds(0.2)
             };
-            SettingsGrid.BeginAnimation(OpacityProperty, Opacitychanger2Animation);
+            SettingsGrid.BeginAnimation(OpacityProperty, OpacityAnimation);
         }
 
-        public void PathErorGridOpen(double to2)
+        public void PathErorGridOpen(double sizeDivisor)
         {
             ErrorAutoPathText();
             DataBank.PreviousFailProgOrGameNameForLoc = DataBank.ProgOrGameNameForLoc;
             var HighSizeChangeAnimation = new DoubleAnimation()
             {
                 From = ErrorCircle.Height,
-                To = 449 / to2,
+                To = 449 / sizeDivisor,
                 Duration = TimeSpan.FromSeconds(0.3)
             };
             ErrorCircle.BeginAnimation(HeightProperty, HighSizeChangeAnimation);
@@ -261,15 +261,15 @@ namespace UAutoTranslate
         public void UpdateAnim()
         {
             RotateTransform rotateTransform = new RotateTransform();
-            DoubleAnimation UpdateAnim = new DoubleAnimation()
+            DoubleAnimation RotateAnimation = new DoubleAnimation()
             {
                 From = 0,
-                To = 1080 * 1,
+                To = 1080,
                 Duration = TimeSpan.FromSeconds(2),
             };
             CheckUpdateAnimGrid.RenderTransformOrigin = new Point(0.5, 0.5);
             CheckUpdateAnimGrid.RenderTransform = rotateTransform;
-            rotateTransform.BeginAnimation(RotateTransform.AngleProperty, UpdateAnim);
+            rotateTransform.BeginAnimation(RotateTransform.AngleProperty, RotateAnimation);
         }
 
         private void Disable_Enable_AllButtons()
