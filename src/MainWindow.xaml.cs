@@ -374,10 +374,10 @@ namespace UAutoTranslate
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                 using (HttpClient httpClient = new HttpClient())
                 {
-                    string StrNver = await Task.Run(() => httpClient.GetStringAsync(DataBank.VersioneDataLink).Result);
-                    double dnver = Convert.ToDouble(StrNver.Remove(4), CultureInfo.InvariantCulture);
-                    string msgDialog = $"Поточна версія:  {DataBank.version}\nАктуальна версія:   {dnver}";
-                    ms = new UpdateMessageWindow(msgDialog, (dnver > DataBank.version) ? true : false);
+                    string newVersionText = await Task.Run(() => httpClient.GetStringAsync(DataBank.VersioneDataLink).Result);
+                    double newVersion = Convert.ToDouble(newVersionText.Remove(4), CultureInfo.InvariantCulture);
+                    string msgDialog = $"Поточна версія:  {DataBank.version}\nАктуальна версія:   {newVersion}";
+                    ms = new UpdateMessageWindow(msgDialog, newVersion > DataBank.version);
                 }
                 ms.ShowDialog();
             }
@@ -405,8 +405,7 @@ namespace UAutoTranslate
                 using (HttpClient httpClient = new HttpClient())
                 {
 
-                    string strImpoButt = httpClient.GetStringAsync(DataBank.ForTranslateDataLink).Result;
-                    DataBank.All_Txts = strImpoButt;
+                    DataBank.All_Txts = httpClient.GetStringAsync(DataBank.ForTranslateDataLink).Result;
                 }
             }
             catch (AggregateException OEx)
@@ -433,16 +432,16 @@ namespace UAutoTranslate
             DataBank.FileSaveNames = DataBank.All_Txt_Res[3].Split(',');
             DataBank.IsUnzips = Array.ConvertAll(DataBank.All_Txt_Res[4].Split(','), bool.Parse);
             string translated = WorkWithRegedit.GetTranslatedValue();
-            bool[] OBJECTNAMEFORTRANSLATE = translated == null ? new bool[0] : Array.ConvertAll(translated.Replace(";", "").Split(','), bool.Parse);
-            if (OBJECTNAMEFORTRANSLATE.Length != DataBank.Programs.Length)
+            bool[] storedTranslated = translated == null ? new bool[0] : Array.ConvertAll(translated.Replace(";", "").Split(','), bool.Parse);
+            if (storedTranslated.Length != DataBank.Programs.Length)
             {
                 DataBank.IsTranslatedValue = new bool[DataBank.Programs.Length];
-                for (int i = 0; i < Math.Min(OBJECTNAMEFORTRANSLATE.Length, DataBank.Programs.Length); i++)
+                for (int i = 0; i < Math.Min(storedTranslated.Length, DataBank.Programs.Length); i++)
                 {
-                    DataBank.IsTranslatedValue[i] = OBJECTNAMEFORTRANSLATE[i];
+                    DataBank.IsTranslatedValue[i] = storedTranslated[i];
                 }
             }
-            else DataBank.IsTranslatedValue = OBJECTNAMEFORTRANSLATE;
+            else DataBank.IsTranslatedValue = storedTranslated;
             DataBank.LastTimeUpdated = DataBank.All_Txt_Res[6].Split(',');
         }
         private void ProcessingSettingsData()
@@ -474,7 +473,7 @@ namespace UAutoTranslate
         public void UpdateProgressBarInfo()
         {
             string path = GetProgPath.ByName(DataBank.ProgOrGameNameForLoc);
-            PathToAnalize = path == "" ? "  Помилка..." : path.Length <= 41 ? "  " + path + "" : "  " + path.Remove(41) + "...";
+            PathToAnalize = path == "" ? "  Помилка..." : path.Length <= 41 ? "  " + path : "  " + path.Remove(41) + "...";
             if (PathToAnalize == "  Помилка..." && !DataBank.StaticPATH.Contains(DataBank.ProgOrGameNameForLoc))
             {
                 PathErorGridOpen(1);
@@ -489,8 +488,8 @@ namespace UAutoTranslate
         public void UpdateInformationAboutProg()
         {
             int index = Array.FindIndex(DataBank.Programs, w => w == DataBank.ProgOrGameNameForLoc);
-            string BufPath = GetProgPath.ByName(DataBank.ProgOrGameNameForLoc);
-            PathToAnalize = BufPath == "" ? "  Помилка..." : BufPath.Length <= 41 ? "  " + BufPath + "" : "  " + BufPath.Remove(41) + "...";
+            string path = GetProgPath.ByName(DataBank.ProgOrGameNameForLoc);
+            PathToAnalize = path == "" ? "  Помилка..." : path.Length <= 41 ? "  " + path : "  " + path.Remove(41) + "...";
             if (IsBackPanelBack)
             {
                 InfoNameProg_Back.Text = "  " + DataBank.ProgOrGameNameForLoc;
