@@ -19,7 +19,7 @@ namespace UAutoTranslate {
 					Directory.Delete(Save_path + "EX", true);
 
 				archive.ExtractToDirectory(Save_path + "EX");
-				XCopy(Save_path + "EX", Save_path ?? "");
+				XCopy(Save_path + "EX", Save_path);
 
 				if(Directory.Exists(Save_path + "EX"))
 					Directory.Delete(Save_path + "EX", true);
@@ -77,15 +77,15 @@ namespace UAutoTranslate {
 		#endregion Download
 
 		#region Register
-		private static string NamesOfGameAndProgram = "";
+		private static string TranslatedFlags = "";
 
-		private static void RefreshList(int index, bool t_or_f) {
-			DataBank.IsTranslatedValue[index] = !t_or_f;
+		private static void RefreshList(int index, bool restore) {
+			DataBank.IsTranslatedValue[index] = !restore;
 			foreach(bool a in DataBank.IsTranslatedValue)
-				NamesOfGameAndProgram = NamesOfGameAndProgram + a.ToString() + ",";
-			NamesOfGameAndProgram = NamesOfGameAndProgram.Remove(NamesOfGameAndProgram.Length - 1) + ";";
-			WorkWithRegedit.SetTranslatedValue(NamesOfGameAndProgram);
-			NamesOfGameAndProgram = "";
+				TranslatedFlags = TranslatedFlags + a.ToString() + ",";
+			TranslatedFlags = TranslatedFlags.Remove(TranslatedFlags.Length - 1) + ";";
+			WorkWithRegedit.SetTranslatedValue(TranslatedFlags);
+			TranslatedFlags = "";
 		}
 		#endregion Registe
 		#region MaindDown
@@ -161,10 +161,10 @@ namespace UAutoTranslate {
 				int i = Array.FindIndex(DataBank.Programs, delegate (string p) { 
 				return p == DataBank.ProgOrGameNameForLoc;
 				});
-				string git_1 = "https://raw.uat-files.example/main/LocFiles";
+				string locFilesLink = "https://raw.uat-files.example/main/LocFiles";
 
-				string git_2 = "https://raw.uat-files.example/main/DefaultLocFiles";
-				link = restore ? git_2 + DataBank.Links[i] : git_1 + DataBank.Links[i];
+				string defaultLocFilesLink = "https://raw.uat-files.example/main/DefaultLocFiles";
+				link = restore ? defaultLocFilesLink + DataBank.Links[i] : locFilesLink + DataBank.Links[i];
 				SetLangFor(link, progPath + DataBank.Paths[i], DataBank.FileSaveNames[i], DataBank.IsUnzips[i], DataBank.IsTranslatedValue[i], DataBank.LastTimeUpdated[i], i, restore);
 			}
 			else
