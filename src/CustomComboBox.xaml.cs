@@ -79,7 +79,7 @@ namespace UAutoTranslate {
 
 		public Item() {
 			ChooseThisElement = new RelayCommand(o => {
-				DataBank.SetName(Name.ToString());
+				DataBank.SetName(Name);
 			});
 		}
 	}
