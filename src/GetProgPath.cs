@@ -12,11 +12,11 @@ namespace UAutoTranslate
         public static string ByName(string name)
         {
             string dir = "";
-            string GlobalDirRegistySearch = @"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall";
-            string LokalDirRegistySearch = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
+            string Wow6432UninstallKey = @"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall";
+            string UninstallKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
 
 
-            using (var key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64).OpenSubKey(LokalDirRegistySearch))
+            using (var key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64).OpenSubKey(UninstallKey))
             {
                 foreach (var subkeyName in key.GetSubKeyNames())
                 {
@@ -40,7 +40,7 @@ namespace UAutoTranslate
             {
                 // This opens the default registry view for the process's bitness, not a fixed
                 // view.
-                using (var key = Registry.LocalMachine.OpenSubKey(GlobalDirRegistySearch))
+                using (var key = Registry.LocalMachine.OpenSubKey(Wow6432UninstallKey))
                 {
                     foreach (var subkeyName in key.GetSubKeyNames())
                     {
